@@ -32,10 +32,14 @@ namespace Lorvotro.Example
             {
                 FieldInfo field = typeof(BBoxConfig).GetField(pair[0]);
                 Type enumType = typeof(BBoxConfig).Assembly.GetType("Lorvotro.BlackBox." + pair[0].Substring(1));
-                byte[] text = new byte[16];
-                Encoding.ASCII.GetBytes(pair[1], 0, Math.Min(pair[1].Length, 16), text, 0);
-                field.SetValue(config, field.FieldType == typeof(byte[]) ? text
-                    : Convert.ChangeType(enumType != null ? Enum.Parse(enumType, pair[1]) : pair[1], field.FieldType));
+                if (field.FieldType == typeof(byte[]))
+                {
+                    byte[] text = new byte[16];
+                    Encoding.ASCII.GetBytes(pair[1], 0, Math.Min(pair[1].Length, 16), text, 0);
+                    field.SetValue(config, text);
+                }
+                else
+                    field.SetValue(config, Convert.ChangeType(enumType != null ? Enum.Parse(enumType, pair[1]) : pair[1], field.FieldType));
             }
             Marshal.StructureToPtr(config, ptr, false);
             Marshal.Copy(ptr, record, 0, size);
