@@ -31,7 +31,6 @@ namespace Lorvotro.Example
             foreach (string[] pair in Array.ConvertAll(args[1..], a => a.Split('=', 2)))
             {
                 FieldInfo field = typeof(BBoxConfig).GetField(pair[0]);
-                Type enumType = typeof(BBoxConfig).Assembly.GetType("Lorvotro.BlackBox." + pair[0].Substring(1));
                 if (field.FieldType == typeof(byte[]))
                 {
                     byte[] text = new byte[16];
@@ -39,7 +38,10 @@ namespace Lorvotro.Example
                     field.SetValue(config, text);
                 }
                 else
+                {
+                    Type enumType = typeof(BBoxConfig).Assembly.GetType("Lorvotro.BlackBox." + pair[0].Substring(1));
                     field.SetValue(config, Convert.ChangeType(enumType != null ? Enum.Parse(enumType, pair[1]) : pair[1], field.FieldType));
+                }
             }
             Marshal.StructureToPtr(config, ptr, false);
             Marshal.Copy(ptr, record, 0, size);
